@@ -9,6 +9,9 @@ using Ixlelin.UserPanel;
 
 namespace Ixlelin.Tests {
 	public class Site {
+		public const string CODE = "Txt_ZNCOMPTM_COMP_CODE";
+		public const string ABBR = "Txt_ZNCOMPTM_ABBR_NAME";
+		public const string STATUS = "ZZVIEW_STATUS_CODE";
 		private static string DIRECTORY = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
 
 		static Site() {
@@ -36,8 +39,12 @@ namespace Ixlelin.Tests {
 		}
 
 		public static string Page(string cQuery) {
+			return Request("ZZLiveBlock=DEMO&" + cQuery);
+		}
+
+		public static string Request(string cQuery) {
 			StringWriter oWriter = new StringWriter();
-			HttpContext oContext = new HttpContext(new HttpRequest("", "http://localhost/UID02142A.aspx", "ZZLiveBlock=DEMO&IsPostBack=Y&" + cQuery), new HttpResponse(oWriter));
+			HttpContext oContext = new HttpContext(new HttpRequest("", "http://localhost/UID02142A.aspx", cQuery), new HttpResponse(oWriter));
 			HttpContext.Current = oContext;
 			new UID02142AUI().ProcessRequest(oContext);
 			return oWriter.ToString();
