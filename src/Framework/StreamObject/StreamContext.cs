@@ -19,7 +19,6 @@ namespace Dot.StreamObject {
 		}
 
 		public bool Writeable {
-			get { return _Transaction != null; }
 			set {
 				if (value && _Transaction == null) _Transaction = _Connection.BeginTransaction();
 			}

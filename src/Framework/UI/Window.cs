@@ -74,7 +74,7 @@ namespace Ixlelin.Framework.UI {
 		public void Render(HtmlTextWriter objTextWriter) {
 			_Captions.DbName = DbName;
 			_Captions.LoadCaption();
-			objTextWriter.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\" /><title>" + Caption(UID_CODE) + "</title></head><body>");
+			objTextWriter.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\" /><title>" + Caption(UID_CODE) + "</title><style>tr.pointer { font-weight: bold; }</style></head><body>");
 			objTextWriter.Write("<form method=\"post\" action=\"" + UID_CODE + ".aspx\"><h1>" + Caption(UID_CODE) + "</h1><div class=\"tabs\">");
 			foreach (string cPanel in _Panels.Names) {
 				objTextWriter.Write(Button(_Captions.Caption(UID_CODE, cPanel), "RETRIEVE,ACTIVETAB", "VIEW", ""));
