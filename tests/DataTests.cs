@@ -64,8 +64,11 @@ namespace Ixlelin.Tests {
 		public void LookupAnyOrChosenColumn() {
 			Companies("A100", "B200", "C300");
 			Assert.Equal("B200", Field(Page("ZZEventArgs=RETRIEVE,LOOKUP&Txt_Quick_Field=ZZLOOKUP_ANY_COLUMN&Txt_Lookup=B200+Road"), CODE));
+			string cPage = Page("ZZEventArgs=RETRIEVE,LOOKUP&Txt_Lookup=C300");
+			Assert.Equal("C300", Field(cPage, CODE));
+			Assert.Equal("ZZLOOKUP_ANY_COLUMN", Field(Page("ZZEventArgs=RETRIEVE,ACTIVETAB&ZZPanels=" + HttpUtility.UrlEncode(Field(cPage, "ZZPanels"))), "Txt_Quick_Field"));
 			Sql("INSERT INTO ZZSETTING VALUES ('', 'ZZLOOKUP_ANY_COLUMN', 'NO')");
-			string cPage = Page("ZZEventArgs=RETRIEVE,LOOKUP&Txt_Quick_Field=ZNCOMPTM.ABBR_NAME&Txt_Lookup=B200+Road");
+			cPage = Page("ZZEventArgs=RETRIEVE,LOOKUP&Txt_Quick_Field=ZNCOMPTM.ABBR_NAME&Txt_Lookup=B200+Road");
 			Assert.Contains("<select name=\"Txt_Quick_Field\">", cPage);
 			Assert.Equal("", Field(cPage, CODE));
 			Assert.Equal("B200", Field(Page("ZZEventArgs=RETRIEVE,LOOKUP&Txt_Quick_Field=ZNCOMPTM.COMP_ADR01&Txt_Lookup=B200+Road"), CODE));

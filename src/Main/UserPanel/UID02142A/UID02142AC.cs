@@ -69,7 +69,7 @@ namespace Ixlelin.UserPanel {
 					_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "COMP_CODE";
 
 					_UID02142AV.ZZPanels["UID02142A", "lookup"] = _UID02142AV.ZZLookup;
-					_UID02142AV.ZZPanels["UID02142A", "column"] = _UID02142AV.ZZLookup;
+					_UID02142AV.ZZPanels["UID02142A", "column"] = _UID02142AV.ZZWebOption;
 				}
 			} else if (cDefined_Code == "PICKUP") {
 
