@@ -163,7 +163,7 @@ namespace Dot.StreamObject {
 
 	public class QueryRows {
 		private StreamContext _Trans;
-		private Mono.Data.Sqlite.SqliteDataReader _Reader;
+		private SqliteDataReader _Reader;
 		private int _Count = 0;
 		private bool _EOF = true;
 
