@@ -68,6 +68,8 @@ namespace Ixlelin.Tests {
 			cPage = Page("ZZEventArgs=RETRIEVE,LOOKUP&Wxf_PAGE=2&Txt_Quick_Field=ZZLOOKUP_ANY_COLUMN&Txt_Lookup=C01");
 			Assert.Equal(8, Rows(cPage));
 			Assert.Equal("1", Field(cPage, "Wxf_PAGE"));
+			Sql("DELETE FROM ZZUSQL");
+			Assert.Contains("<table class=\"grid\"><tr><th></th></tr></table>", Page(""));
 		}
 
 		[Fact]

@@ -108,6 +108,8 @@ namespace Ixlelin.Framework.Business {
 		}
 
 		public void Make() {
+			SQLStatement = "SELECT NULL LIMIT 0";
+			if (AttributeMappings.Count == 0) return;
 			List<string> oColumns = new List<string>();
 			foreach (AttributeMapping oMapping in AttributeMappings) {
 				oColumns.Add(oMapping.TableName + "." + oMapping.ColumnName);
